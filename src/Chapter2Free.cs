@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Chapter2Free : MonoBehaviour
+{
+	void OnEnable()
+	{
+	}
+}

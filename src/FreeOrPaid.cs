@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FreeOrPaid : MonoBehaviour
+{
+	public bool isFree;
+
+	void Awake()
+	{
+	}
+}

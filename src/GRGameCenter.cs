@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public partial class GRGameCenter : MonoBehaviour 
+{
+	public static bool isFirstStart = true;	
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GameCenterButton : MonoBehaviour
+{
+	void Start()
+	{
+	}
+}

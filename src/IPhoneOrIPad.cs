@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class IPhoneOrIPad : MonoBehaviour
+{
+	public bool iphoneOnly;
+
+	void Awake()
+	{
+	}
+}

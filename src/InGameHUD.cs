@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class InGameHUD : MonoBehaviour {
+	
+	public InGameHUD()
+	{
+	}
+
+}

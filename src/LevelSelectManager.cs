@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class LevelSelectManager : MonoBehaviour
+{
+	public GameObject chainBreakPrefab;
+
+	public void Awake()
+	{
+	}
+
+	public void StartLevel(int levelIndex)
+	{
+	}
+
+	public void SetVisible()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class MobileOrMac : MonoBehaviour
+{
+    public bool isMobile = false;
+
+    public MobileOrMac()
+    {
+    }
+
+    private void Awake()
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class MouseMoveable : MonoBehaviour
+{
+	public MouseMoveable()
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MoveObjectByPlatform : MonoBehaviour
+{
+	void Awake()
+	{
+	}
+
+	public void MoveByOffset(Vector3 offset)
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class OpenFeintController : MonoBehaviour {
+    public OpenFeintController()
+	{
+	}
+
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class PointsDisplay : MonoBehaviour
+{
+	void Awake()
+	{
+	}
+
+	void Start()
+	{
+	}
+
+	public void DestroyPoints()
+	{
+	}
+}

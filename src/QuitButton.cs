@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class QuitButton : MonoBehaviour
+{
+	public void QuitApp()
+	{
+	}
+}
