@@ -58,7 +58,7 @@ public partial class Level : MonoBehaviour
 		GRGameCenter.isFirstStart = false;
 		
 		themeName = Application.loadedLevelName;
-		chapterNumber = Prefs.CHAPTER_NUMBER;
+		chapterNumber = PlayerPrefs.GetString(Prefs.CHAPTER_NUMBER, "1");
 		
 		#if UNITY_IPHONE
 		
@@ -84,7 +84,7 @@ public partial class Level : MonoBehaviour
 		if (pointSpent > 0)
 		{
 			// Update any Tapjoy points they spent on a theme level unlock
-			GRTapjoyController.UpdatePoints(-pointSpent);
+			TapjoyController.UpdatePoints(-pointSpent);
 			PlayerPrefs.SetInt("tjspent", 0);
 			PlayerPrefs.Save();
 		}
@@ -137,6 +137,7 @@ public partial class Level : MonoBehaviour
 
 	private void ShowFade(bool on)
 	{
+		fadeObject.SetActiveRecursively(on);
 	}
 	
 	// Reload the current level

@@ -14,6 +14,9 @@ public class ScoreManager : MonoBehaviour
 
     private void Awake()
     {
+        instance = this;
+        score = new GRSavableInt(Prefs.LEVEL_SCORE);
+        score.Value = 0;
     }
 
     private void OnDestroy()
@@ -22,6 +25,7 @@ public class ScoreManager : MonoBehaviour
 
     public static void AddToScore( int num, Vector3 pos, bool showPoints )
     {
+        instance.score.Value += num;
     }
 
     public void LateUpdate()

@@ -34,6 +34,9 @@ public class SoundManager : MonoBehaviour {
 			Destroy( gameObject );
 		
 		DontDestroyOnLoad(gameObject);
+		
+		soundfxValue = PlayerPrefs.GetInt(PREF_SOUND_EFFECTS, UNKNOWN);
+		musicValue = PlayerPrefs.GetInt(PREF_MUSIC, UNKNOWN);
 	}
 	
 	public static void PlaySoundFX(GameObject obj) {
@@ -62,6 +65,7 @@ public class SoundManager : MonoBehaviour {
 		else
 			PlayerPrefs.SetInt(PREF_SOUND_EFFECTS,SOUND_OFF);
 		
+		soundfxValue = on ? SOUND_ON : SOUND_OFF;
 		PlayerPrefs.Save();
 	}
     
@@ -84,6 +88,7 @@ public class SoundManager : MonoBehaviour {
 		else
 			PlayerPrefs.SetInt(PREF_MUSIC,SOUND_OFF);
 		
+		musicValue = on ? SOUND_ON : SOUND_OFF;
 		PlayerPrefs.Save();
 	}
 }

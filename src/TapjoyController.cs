@@ -26,4 +26,10 @@ public class TapjoyController : MonoBehaviour
 		instance = this;
 
 	}
+	
+	// Add to the player's points, or take off with a negative amount
+	public static void UpdatePoints(int points)
+	{
+		tapjoyPoints += points;
+	}
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public class TriggerMovingPlatformTrig : MonoBehaviour
+public class TriggerMovingPlatformTrig : LevelSaveable
 {
     public TriggerMovingPlatform trigPlatform;
     public PackedSprite ps;

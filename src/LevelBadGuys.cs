@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelBadGuys : MonoBehaviour
+{
+	// How many bad guys the level holds
+	public int badGuyCount;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelCompletePopup : MonoBehaviour
+{
+	// The win and lose popup of a level
+}
