@@ -22,7 +22,7 @@ public class iTween : MonoBehaviour
 		return h;
 	}
 
-	public static int Count(GameObject target) { return target.GetComponentsInChildren<iTween>(true).Count(t => t.gameObject == target); }
+	public static int Count(GameObject target) { return target.components.OfType<iTween>().Count(); }
 
 	public static void MoveTo(GameObject target, Vector3 position, float time)
 	{

@@ -63,38 +63,24 @@ public class LevelObjectTests : Host
 		Assert.Equal(0, near.velocity.magnitude);
 	}
 
-	Crate CrateScene()
+	[Fact]
+	public void Crate_OnlyAShotNamedCrate_ScoresAndIsDestroyed()
 	{
 		Crate crate = null;
 		Scene(delegate
 		{
 			crate = Add<Crate>("Crate");
-			Add<BoxCollider>(crate.gameObject);
 			Add<ScoreManager>("ScoreManager");
 		});
-		return crate;
-	}
-
-	[Fact]
-	public void Crate_ShotNamedCrate_ScoresAndIsDestroyed()
-	{
-		Crate crate = CrateScene();
-		Projectile shot = Shot("crate");
+		Projectile other = Shot("projectile_redball"), shot = Shot("crate");
+		Engine.Contact(other.gameObject, crate.gameObject, Vector3.zero);
+		Engine.Step();
+		Assert.Equal(0, PlayerPrefs.GetInt(Prefs.LEVEL_SCORE));
+		Assert.False(other == null);
 		Engine.Contact(shot.gameObject, crate.gameObject, Vector3.zero);
 		Engine.Step();
 		Assert.Equal(250, PlayerPrefs.GetInt(Prefs.LEVEL_SCORE));
 		Assert.True(shot == null);
-	}
-
-	[Fact]
-	public void Crate_OtherShot_ScoresNothing()
-	{
-		Crate crate = CrateScene();
-		Projectile shot = Shot("projectile_redball");
-		Engine.Contact(shot.gameObject, crate.gameObject, Vector3.zero);
-		Engine.Step();
-		Assert.Equal(0, PlayerPrefs.GetInt(Prefs.LEVEL_SCORE));
-		Assert.False(shot == null);
 	}
 
 	[Fact]
