@@ -105,6 +105,8 @@ public class LevelObjectTests : Host
 		Assert.False(crate.renderer.enabled);
 		Assert.Equal(0, piece.transform.localPosition.x);
 		Assert.True(piece.velocity.x < 0);
+		Engine.Contact(Shot("projectile_redball").gameObject, crate.gameObject, Vector3.zero);
+		Assert.Equal(250, PlayerPrefs.GetInt(Prefs.LEVEL_SCORE));
 		Engine.Run(0.6f);
 		Assert.Null(GameObject.Find("Dust(Clone)"));
 		Assert.False(crate == null);

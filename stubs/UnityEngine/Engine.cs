@@ -103,9 +103,12 @@ namespace UnityEngine
 			Step((int)Math.Ceiling(seconds / deltaTime - 0.001f));
 		}
 
-		// The contact a physics engine would report between two objects: a trigger when either collider is one.
+		// The contact a physics engine would report between two objects: a trigger when either collider is one,
+		// and none when either collider is switched off.
 		public static void Contact(GameObject a, GameObject b, Vector3 point)
 		{
+			if ((a.collider != null && !a.collider.enabled) || (b.collider != null && !b.collider.enabled))
+				return;
 			if ((a.collider != null && a.collider.isTrigger) || (b.collider != null && b.collider.isTrigger))
 			{
 				Send(a, "OnTriggerEnter", b.collider);
