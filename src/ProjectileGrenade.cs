@@ -16,6 +16,7 @@ public class ProjectileGrenade : Projectile
 		GameObject g = (GameObject)Instantiate(tail, transform.position, transform.rotation);
 		g.transform.localRotation = transform.localRotation;
 		g.transform.parent = transform;
+		tail = g;
     }
 	
 	void OnTriggerEnter( Collider collision)	

@@ -133,6 +133,7 @@ public class LevelObjectTests : Host
 	}
 
 	ProjectileGrenade grenade;
+	GameObject tail;
 	Camera view;
 
 	void GrenadeScene()
@@ -146,7 +147,7 @@ public class LevelObjectTests : Host
 			Add<Rigidbody>(grenade.gameObject);
 			Add<MeshRenderer>(grenade.gameObject);
 			Add<AudioSource>(grenade.gameObject);
-			grenade.tail = Prefab("Tail");
+			grenade.tail = tail = Prefab("Tail");
 			grenade.bouncePrefab = Prefab("Impact");
 			view = Add<Camera>("Camera");
 			view.gameObject.tag = "MainCamera";
@@ -168,8 +169,13 @@ public class LevelObjectTests : Host
 		Assert.False(grenade.collider.enabled);
 		Assert.True(near.velocity.x > 0);
 		Assert.Equal(5, view.transform.position.x);
+		Assert.False(grenade.transform.Cast<Transform>().Single().gameObject.active);
+		ProjectileGrenade next = Add<ProjectileGrenade>("Next");
+		Add<Rigidbody>(next.gameObject);
+		next.tail = tail;
 		Engine.Run(0.2f);
 		Assert.Equal(0, view.transform.position.x);
+		Assert.True(next.tail.active);
 		Assert.NotNull(GameObject.Find("Impact(Clone)"));
 		Engine.Run(5);
 		Assert.True(grenade == null);
