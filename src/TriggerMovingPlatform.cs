@@ -6,6 +6,7 @@ public class TriggerMovingPlatform : LevelSaveable
     public TriggerMovingPlatformTrig trigger;
     public float timeFromTo;
     public Transform position2;
+    private Vector3 position1;
 
     public override void Startup()
     {
@@ -17,13 +18,13 @@ public class TriggerMovingPlatform : LevelSaveable
         if (on)
         {
             // iTween moves the whole platform over timeFromTo seconds toward position2.
+            position1 = transform.position;
             iTween.MoveTo(transform.gameObject, position2.position, timeFromTo);
         }
         else
         {
-            // Returns toward the platform's current localPosition, passed as a world position to
-            // MoveTo.
-            iTween.MoveTo(transform.gameObject, transform.localPosition, timeFromTo);
+            // Returns to where the platform stood before it moved out.
+            iTween.MoveTo(transform.gameObject, position1, timeFromTo);
         }
     }
 

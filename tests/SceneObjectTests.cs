@@ -35,6 +35,8 @@ public class SceneObjectTests : Host
 		Engine.Run(0.5f);
 		Assert.Equal(150, platform.transform.position.y, 1);
 		Assert.Equal("untriggered", platform.trigger.ps.playing);
+		Engine.Run(1);
+		Assert.Equal(50, platform.transform.position.y, 1);
 	}
 
 	[Fact]
