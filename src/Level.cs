@@ -337,7 +337,7 @@ public partial class Level : MonoBehaviour
 						if (themeName == "level_1_1")
 						{
 							themeName = "level_2_1";
-							chapterNumber = "2";
+							chapterNumber = "1";
 							
 							PlayerPrefs.SetInt("ltli", 0);
 							PlayerPrefs.SetString("theme", themeName);
@@ -348,7 +348,7 @@ public partial class Level : MonoBehaviour
 						if (themeName == "level_2_1")
 						{
 							themeName = "level_3_1";
-							chapterNumber = "2";
+							chapterNumber = "1";
 							
 							PlayerPrefs.SetInt("ltli", 0);
 							PlayerPrefs.SetString("theme", themeName);
@@ -359,7 +359,7 @@ public partial class Level : MonoBehaviour
 						if (themeName == "level_3_1")
 						{
 							themeName = "level_4_1";
-							chapterNumber = "2";
+							chapterNumber = "1";
 							
 							PlayerPrefs.SetInt("ltli", 0);
 							PlayerPrefs.SetString("theme", themeName);
@@ -370,7 +370,7 @@ public partial class Level : MonoBehaviour
 						if (themeName == "level_4_1")
 						{
 							themeName = "level_1_1";
-							chapterNumber = "2";
+							chapterNumber = "1";
 							
 							PlayerPrefs.SetInt("ltli", 0);
 							PlayerPrefs.SetString("theme", themeName);
@@ -475,7 +475,7 @@ public partial class Level : MonoBehaviour
 			StartCoroutine(LoadLevelScene("Chapter2Switch", timeFade));
 		}
 		else
-			StartCoroutine(LoadLevelScene("MainMenu", timeFade));
+			StartCoroutine(LoadLevelScene(nextLevelName, timeFade));
 
 		yield break;
 	}

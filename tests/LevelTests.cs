@@ -71,7 +71,7 @@ public class LevelTests : Host
 	}
 
 	[Fact]
-	public void NextLevel_ShowsFadeSavesNextAndLoadsMainMenuWithoutMusic()
+	public void NextLevel_ShowsFadeSavesNextAndLoadsTheThemeScene()
 	{
 		Level level = LevelScene();
 		level.LoadNextLevel();
@@ -79,18 +79,22 @@ public class LevelTests : Host
 		Assert.NotNull(GameObject.Find("Fade"));
 		Assert.Equal(6, PlayerPrefs.GetInt("ltli"));
 		Engine.Run(0.2f);
-		Assert.Equal("MainMenu", Application.loadedLevelName);
-		Assert.Null(GameObject.Find("Theme1Music"));
-		Assert.NotNull(GameObject.Find("Theme2Music"));
+		Assert.Equal("level_1_1", Application.loadedLevelName);
+		Assert.NotSame(level, Level.instance);
 	}
 
 	[Fact]
-	public void NextLevel_PaidLastLevelOfTheme_SavesNextThemeAndChapter()
+	public void NextLevel_PaidLastLevelOfTheme_SavesAndLoadsNextThemeInChapter1()
 	{
 		LevelScene("level_3_1", 29).LoadNextLevel();
+		Engine.Scene("level_4_1", 30, delegate { });
 		Assert.Equal(0, PlayerPrefs.GetInt("ltli", -1));
 		Assert.Equal("level_4_1", PlayerPrefs.GetString("theme"));
-		Assert.Equal("2", PlayerPrefs.GetString("chapter"));
+		Assert.Equal("1", PlayerPrefs.GetString("chapter"));
+		Engine.Run(0.2f);
+		Assert.Equal("level_4_1", Application.loadedLevelName);
+		Assert.Null(GameObject.Find("Theme1Music"));
+		Assert.NotNull(GameObject.Find("Theme2Music"));
 	}
 
 	[Fact]
@@ -154,13 +158,15 @@ public class LevelTests : Host
 	}
 
 	[Fact]
-	public void ReloadLevel_LoadsMainMenuAfterHalfASecond()
+	public void ReloadLevel_LoadsTheLevelSceneAgainAfterHalfASecond()
 	{
-		LevelScene().ReloadLevel();
+		Level level = LevelScene();
+		level.ReloadLevel();
 		Engine.Run(0.4f);
-		Assert.Equal("level_1_1", Application.loadedLevelName);
+		Assert.Same(level, Level.instance);
 		Engine.Run(0.2f);
-		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal("level_1_1", Application.loadedLevelName);
+		Assert.NotSame(level, Level.instance);
 	}
 
 	[Fact]
