@@ -13,31 +13,31 @@ public class SoundOnProjectile : MonoBehaviour
 
             // Advance to next clip
             if (audioSource.clip.name == "8bitChurch03Trimmed")
-                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurch02");
+                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurch02Trimmed");
             else
             if (audioSource.clip.name == "8bitChurchPiano01Trimmed")
-                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurch03");
+                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurch03Trimmed");
             else
             if (audioSource.clip.name == "8bitChurchNoGhost01Trimmed")
-                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchPiano01");
+                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchPiano01Trimmed");
             else
             if (audioSource.clip.name == "8bitChurchSoftGhost01Trimmed")
-                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchNoGhost01");
+                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchNoGhost01Trimmed");
             else
             if (audioSource.clip.name == "8bitChurchSoftGhost02Trimmed")
-                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchSoftGhost01");
+                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchSoftGhost01Trimmed");
             else
             if (audioSource.clip.name == "8bitChurchStrings01Trimmed")
-                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchSoftGhost02");
+                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchSoftGhost02Trimmed");
             else
             if (audioSource.clip.name == "8bitChurchStringsNoGhost01Trimmed")
-                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchStrings01");
+                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchStrings01Trimmed");
             else
             if (audioSource.clip.name == "8bitChurchStringsNoGhost02Trimmed")
-                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchStringsNoGhost01");
+                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchStringsNoGhost01Trimmed");
             else
             if (audioSource.clip.name == "8bitChurch01Trimmed")		// loop from the beginning
-                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchStringsNoGhost02");
+                audioSource.clip = (AudioClip)Resources.Load("fx mp3 british trimmed/8bitChurchStringsNoGhost02Trimmed");
 
             audioSource.Play();
         }

@@ -170,10 +170,13 @@ public class ZombieSoundTests : Host
 	[Fact]
 	public void BounceSound_StepsToTheNextClipAndPlays()
 	{
-		AudioClip next = Engine.Asset("fx mp3 british trimmed/8bitChurch02", new AudioClip());
-		AudioSource shot = BounceScene("projectile_redball", new AudioClip { name = "8bitChurch03Trimmed" });
+		AudioClip next = Engine.Asset("fx mp3 british trimmed/8bitChurch03Trimmed", new AudioClip { name = "8bitChurch03Trimmed" });
+		AudioClip last = Engine.Asset("fx mp3 british trimmed/8bitChurch02Trimmed", new AudioClip { name = "8bitChurch02Trimmed" });
+		AudioSource shot = BounceScene("projectile_redball", new AudioClip { name = "8bitChurchPiano01Trimmed" });
 		Engine.Contact(shot.gameObject, Body("Wall").gameObject, Vector3.zero);
 		Assert.Same(next, shot.clip);
+		Engine.Contact(shot.gameObject, Body("Wall2").gameObject, Vector3.zero);
+		Assert.Same(last, shot.clip);
 		Assert.True(shot.isPlaying);
 	}
 
