@@ -63,7 +63,7 @@ public class ProjectileGrenade : Projectile
 		Camera.main.GetComponent<Camera>().SendMessage("Shake");
 		
 		// Don't destroy gameObject before Instantiate above, the position 0,0,0
-		Collider[] overlaps = Physics.OverlapSphere(transform.position, .1f);
+		Collider[] overlaps = Physics.OverlapSphere(transform.position, 10);
 		
 
 		int i = 0;

@@ -152,7 +152,7 @@ public class LevelObjectTests : Host
 			view = Add<Camera>("Camera");
 			view.gameObject.tag = "MainCamera";
 			Add<CameraShake>(view.gameObject);
-			near = Body("Near", 0.05f);
+			near = Body("Near", 5);
 		});
 		Engine.Step();
 	}
