@@ -7,7 +7,7 @@ public class MainMenuLoadBackground : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		gameObject.active = false;
-		string prefabName;
+		string prefabName = null;
 		FreeOrPaid freeOrPaid = FindObjectOfType(typeof(FreeOrPaid)) as FreeOrPaid;
 		bool isFree = freeOrPaid != null && freeOrPaid.isFree;
 		
