@@ -104,7 +104,7 @@ public class Barrel : MonoBehaviour {
 		Destroy(g, 5);
 		
 		Vector3 posChange = new Vector3(0, -60, 0);
-		explosion.transform.position = explosion.transform.position + posChange;
+		g.transform.position = g.transform.position + posChange;
 
 
 	}	
