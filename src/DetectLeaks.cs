@@ -25,8 +25,8 @@ public class DetectLeaks : MonoBehaviour {
 			MeshRenderer m = startMeshes[i];
 			
 			m.renderer.enabled = false;
-
-			yield break;	
 		}
+
+		yield break;	
 	}
 }
