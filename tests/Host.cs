@@ -84,7 +84,6 @@ public abstract class Host
 			Object.DontDestroyOnLoad(Make("Theme1Music"));
 			Object.DontDestroyOnLoad(Make("Theme2Music"));
 		}, theme, index);
-		Engine.Scene("MainMenu", 0, delegate { });
 		Engine.Scene("Chapter2Switch", 1, delegate { });
 		return level;
 	}
