@@ -221,9 +221,9 @@ public partial class Level : MonoBehaviour
 						themeName = "level_2_2";
 						chapterNumber = "2";
 						
-						PlayerPrefs.SetInt("ltli", 0);
-						PlayerPrefs.SetString("theme", themeName);
-						PlayerPrefs.SetString("chapter", "2");
+						PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
+						PlayerPrefs.SetString(Prefs.THEME_TO_LOAD, themeName);
+						PlayerPrefs.SetString(Prefs.CHAPTER_NUMBER, "2");
 						PlayerPrefs.Save();
 					}
 					else
@@ -232,9 +232,9 @@ public partial class Level : MonoBehaviour
 						themeName = "level_3_2";
 						chapterNumber = "2";
 						
-						PlayerPrefs.SetInt("ltli", 0);
-						PlayerPrefs.SetString("theme", themeName);
-						PlayerPrefs.SetString("chapter", "2");
+						PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
+						PlayerPrefs.SetString(Prefs.THEME_TO_LOAD, themeName);
+						PlayerPrefs.SetString(Prefs.CHAPTER_NUMBER, "2");
 						PlayerPrefs.Save();
 					}
 					else
@@ -243,9 +243,9 @@ public partial class Level : MonoBehaviour
 						themeName = "level_4_2";
 						chapterNumber = "2";
 						
-						PlayerPrefs.SetInt("ltli", 0);
-						PlayerPrefs.SetString("theme", themeName);
-						PlayerPrefs.SetString("chapter", "2");
+						PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
+						PlayerPrefs.SetString(Prefs.THEME_TO_LOAD, themeName);
+						PlayerPrefs.SetString(Prefs.CHAPTER_NUMBER, "2");
 						PlayerPrefs.Save();
 					}
 					else
@@ -254,14 +254,14 @@ public partial class Level : MonoBehaviour
 						themeName = "level_1_2";
 						chapterNumber = "2";
 						
-						PlayerPrefs.SetInt("ltli", 0);
-						PlayerPrefs.SetString("theme", themeName);
-						PlayerPrefs.SetString("chapter", "2");
+						PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
+						PlayerPrefs.SetString(Prefs.THEME_TO_LOAD, themeName);
+						PlayerPrefs.SetString(Prefs.CHAPTER_NUMBER, "2");
 						PlayerPrefs.Save();
 					}								
 				}
 				else
-					PlayerPrefs.SetInt("ltli", l.levelIndex + 2);
+					PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, l.levelIndex + 2);
 				
 				StartCoroutine(LoadLevelSceneAfterFade("fadeglow" + levelIndex.ToString(), themeName, .1f, true));	
 			}
@@ -275,12 +275,12 @@ public partial class Level : MonoBehaviour
 						if (levelIndex == 11)
 						{
 							themeName = "level_2_1";
-							PlayerPrefs.SetInt("ltli", 0);
+							PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
 						}
 						else
 						{
 							themeName = "level_1_1";
-						    PlayerPrefs.SetInt("ltli", l.levelIndex + 2);
+						    PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, l.levelIndex + 2);
 						}
 					}
 					else
@@ -289,12 +289,12 @@ public partial class Level : MonoBehaviour
 						if (levelIndex == 20)
 						{
 							themeName = "level_3_1";
-						    PlayerPrefs.SetInt("ltli", 0);
+						    PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
 						}
 					    else
 					    {
 					    	themeName = "level_2_1";
-						    PlayerPrefs.SetInt("ltli", l.levelIndex + 2);
+						    PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, l.levelIndex + 2);
 					    }
 					}
 					else
@@ -303,12 +303,12 @@ public partial class Level : MonoBehaviour
 						if (levelIndex == 29)
 						{
 							themeName = "level_4_1";
-						    PlayerPrefs.SetInt("ltli", 0);
+						    PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
 						}
 					    else
 					    {
 					    	themeName = "level_3_1";
-						    PlayerPrefs.SetInt("ltli", l.levelIndex + 2);
+						    PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, l.levelIndex + 2);
 					    }
 					}
 					else
@@ -317,12 +317,12 @@ public partial class Level : MonoBehaviour
 						if (levelIndex == 38)
 						{
 							themeName = "level_1_1";
-						    PlayerPrefs.SetInt("ltli", 0);
+						    PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
 						}
 						else
 						{
 							themeName = "level_4_1";
-						    PlayerPrefs.SetInt("ltli", l.levelIndex + 2);
+						    PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, l.levelIndex + 2);
 						}
 					}
 				}
@@ -339,9 +339,9 @@ public partial class Level : MonoBehaviour
 							themeName = "level_2_1";
 							chapterNumber = "1";
 							
-							PlayerPrefs.SetInt("ltli", 0);
-							PlayerPrefs.SetString("theme", themeName);
-							PlayerPrefs.SetString("chapter", chapterNumber);
+							PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
+							PlayerPrefs.SetString(Prefs.THEME_TO_LOAD, themeName);
+							PlayerPrefs.SetString(Prefs.CHAPTER_NUMBER, chapterNumber);
 							PlayerPrefs.Save();
 						}
 						else
@@ -350,9 +350,9 @@ public partial class Level : MonoBehaviour
 							themeName = "level_3_1";
 							chapterNumber = "1";
 							
-							PlayerPrefs.SetInt("ltli", 0);
-							PlayerPrefs.SetString("theme", themeName);
-							PlayerPrefs.SetString("chapter", chapterNumber);
+							PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
+							PlayerPrefs.SetString(Prefs.THEME_TO_LOAD, themeName);
+							PlayerPrefs.SetString(Prefs.CHAPTER_NUMBER, chapterNumber);
 							PlayerPrefs.Save();
 						}
 						else
@@ -361,9 +361,9 @@ public partial class Level : MonoBehaviour
 							themeName = "level_4_1";
 							chapterNumber = "1";
 							
-							PlayerPrefs.SetInt("ltli", 0);
-							PlayerPrefs.SetString("theme", themeName);
-							PlayerPrefs.SetString("chapter", chapterNumber);
+							PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
+							PlayerPrefs.SetString(Prefs.THEME_TO_LOAD, themeName);
+							PlayerPrefs.SetString(Prefs.CHAPTER_NUMBER, chapterNumber);
 							PlayerPrefs.Save();
 						}
 						else
@@ -372,14 +372,14 @@ public partial class Level : MonoBehaviour
 							themeName = "level_1_1";
 							chapterNumber = "1";
 							
-							PlayerPrefs.SetInt("ltli", 0);
-							PlayerPrefs.SetString("theme", themeName);
-							PlayerPrefs.SetString("chapter", chapterNumber);
+							PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, 0);
+							PlayerPrefs.SetString(Prefs.THEME_TO_LOAD, themeName);
+							PlayerPrefs.SetString(Prefs.CHAPTER_NUMBER, chapterNumber);
 							PlayerPrefs.Save();
 						}								
 					}
 					else
-						PlayerPrefs.SetInt("ltli", l.levelIndex + 2);
+						PlayerPrefs.SetInt(Prefs.LEVEL_TO_LOAD_INDEX, l.levelIndex + 2);
 				}
 					
 				StartCoroutine(LoadLevelSceneAfterFade("fadeglow" + levelIndex.ToString(), themeName, .1f));	
@@ -470,7 +470,7 @@ public partial class Level : MonoBehaviour
 
 		if (showFade)
 		{
-			PlayerPrefs.SetString("fromGame", fadeName);
+			PlayerPrefs.SetString(Prefs.FROM_GAME, fadeName);
 		    PlayerPrefs.Save();
 			StartCoroutine(LoadLevelScene("Chapter2Switch", timeFade));
 		}
@@ -505,7 +505,7 @@ public partial class Level : MonoBehaviour
 		if (totalScore > 0)
 		{
 			Debug.Log ("HACK!!! GameCenter Total Score: " + totalScore );
-			GRGameCenter.ReportScore(totalScore, "stupidzombies.total");
+			GRGameCenter.ReportScore(totalScore, Prefs.TOTAL_GAMECENTER_LEADERBOARD);
 		}
 		else
 			Debug.LogError("HACK!!!: ERROR totalScore < 0");			

@@ -7,9 +7,6 @@ public class Prefs
     /// players who already have it.
     /// </summary>
     public const string LEVEL_TO_LOAD = "ltl";
-    /// <summary>
-    /// Level.LoadNextLevel writes this key by its literal "ltli", so both must stay the same.
-    /// </summary>
     public const string LEVEL_TO_LOAD_INDEX = "ltli";
     public const string THEME_TO_LOAD = "theme";
     public const string CHAPTER_NUMBER = "chapter";
