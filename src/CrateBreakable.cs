@@ -51,7 +51,7 @@ public class CrateBreakable : MonoBehaviour
 	
 			}
 
-			GameObject go = ((GameObject)Instantiate(breakParticlePrefab, transform.position, transform.rotation));
+			GameObject go = (GameObject)Instantiate(breakParticlePrefab, transform.position, transform.rotation);
 			// The dust lasts 0.5 seconds, and the crate with its pieces is removed after 2
 			// seconds.
 			Destroy(go, .5f);

@@ -16,7 +16,6 @@ public class DetectLeaks : MonoBehaviour {
 	
 	IEnumerator CheckForLeaks()
 	{
-		MeshRenderer[] meshes = (MeshRenderer[])GameObject.FindObjectsOfType(typeof(MeshRenderer));
 		// The search includes inactive children because of the true argument.
 		MeshRenderer[] startMeshes = (MeshRenderer[])GameObject.Find("InGame").GetComponentsInChildren(typeof(MeshRenderer), true);
 

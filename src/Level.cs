@@ -118,7 +118,7 @@ public partial class Level : MonoBehaviour
 			GameObject go = (GameObject)Instantiate(g, new Vector3(0,0,0),Quaternion.identity);
 			
 			// Walk through object hierarchy, sending Startup to anything derived off LevelSaveable
-			WalkSet(go.transform, delegate(Transform t) { t.SendMessage("Startup", (object)dict, SendMessageOptions.DontRequireReceiver); });
+			WalkSet(go.transform, delegate(Transform t) { t.SendMessage("Startup", dict, SendMessageOptions.DontRequireReceiver); });
 			
 			// Redo the level if we have a non negative level key in the pref, loading the badGuyCount
 			if (startup && GameStart.badGuyCount != -1)

@@ -40,7 +40,7 @@ public class LevelLoadBackground : MonoBehaviour {
 		#endif
 		
 		backg = (GameObject)Resources.Load( prefabName, typeof( GameObject ) ) ;
-		GameObject levelObj = GameObject.Instantiate(backg) as GameObject;
+		GameObject.Instantiate(backg);
 		
 		gameObject.active = true;
 	}

@@ -67,7 +67,7 @@ public class MainMenuLoadBackground : MonoBehaviour {
 		#endif
 		
 		GameObject backg = (GameObject)Resources.Load( prefabName, typeof( GameObject ) ) ;
-		GameObject levelObj = GameObject.Instantiate(backg) as GameObject;
+		GameObject.Instantiate(backg);
 	
 		gameObject.active = true;
 	}

@@ -60,7 +60,7 @@ public class ProjectileGrenade : Projectile
 		gameObject.collider.enabled = false;
 		renderer.enabled = false;
 		tail.SetActiveRecursively(false);
-		Camera.main.GetComponent<Camera>().SendMessage("Shake");
+		Camera.main.SendMessage("Shake");
 		
 		// Don't destroy gameObject before Instantiate above, the position 0,0,0
 		Collider[] overlaps = Physics.OverlapSphere(transform.position, 10);

@@ -40,7 +40,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	
 	public static void PlaySoundFX(GameObject obj) {
-		AudioSource audioSource = (AudioSource)obj.GetComponent<AudioSource>();
+		AudioSource audioSource = obj.GetComponent<AudioSource>();
 		// Objects with no AudioSource are ignored silently.
 		if (audioSource != null && soundfxValue == SOUND_ON)
 		{
@@ -49,7 +49,7 @@ public class SoundManager : MonoBehaviour {
 	}
 	
 	public static void StopSoundFX(GameObject obj) {
-		AudioSource audioSource = (AudioSource)obj.GetComponent<AudioSource>();
+		AudioSource audioSource = obj.GetComponent<AudioSource>();
 		if (audioSource != null && soundfxValue == SOUND_ON)
 		{
 			audioSource.Stop();
@@ -70,13 +70,13 @@ public class SoundManager : MonoBehaviour {
 	}
     
 	public static void PlayMusic(GameObject obj) {
-		AudioSource audioSource = (AudioSource)obj.GetComponent<AudioSource>();
+		AudioSource audioSource = obj.GetComponent<AudioSource>();
 		if (audioSource != null && musicValue == SOUND_ON) {
 			audioSource.Play();
 		}
 	}
 	public static void StopMusic(GameObject obj) {
-		AudioSource audioSource = (AudioSource)obj.GetComponent<AudioSource>();
+		AudioSource audioSource = obj.GetComponent<AudioSource>();
 		if (audioSource != null && musicValue == SOUND_ON) {
 			audioSource.Stop();
 		}

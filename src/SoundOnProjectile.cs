@@ -9,7 +9,7 @@ public class SoundOnProjectile : MonoBehaviour
         if (gameObject.name != "projectile_sniper")
         {
             // This assumes the object has an AudioSource with a clip assigned.
-            AudioSource audioSource = (AudioSource)gameObject.GetComponent<AudioSource>();
+            AudioSource audioSource = gameObject.GetComponent<AudioSource>();
 
             // Advance to next clip
             if (audioSource.clip.name == "8bitChurch03Trimmed")
