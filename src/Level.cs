@@ -105,9 +105,9 @@ public partial class Level : MonoBehaviour
 	public static void LoadLevelFromJSON (string json, bool startup)
 	{
 		// Parse the data to get hash table
-		IList _lst = (IList)MiniJSON.jsonDecode(json);
+		IList entries = (IList)MiniJSON.jsonDecode(json);
 	
-		foreach(IDictionary dict in _lst)
+		foreach(IDictionary dict in entries)
 		{
 			string text = (String)dict["prefab"];
 			

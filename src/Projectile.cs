@@ -26,7 +26,7 @@ public class Projectile : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Make sure this gameToBegin has a Tranform
+        // Make sure this gameObject has a Transform
         thisTransform = thisTransform != null ? thisTransform : this.transform;
 
         thisRigidbody = this.rigidbody != null ? this.rigidbody : this.GetComponent<Rigidbody>();
