@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 14 to 20: barrels, crates and projectiles.
+// Barrels, crates and projectiles.
 public class LevelObjectTests : Host
 {
 	Barrel barrel;

@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 13: the level scene's main script.
+// The level scene's main script.
 public class LevelTests : Host
 {
 	class Probe : LevelSaveable

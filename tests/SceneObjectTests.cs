@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 25 to 36: platforms, scenery, buttons, editor aids and saved data.
+// Platforms, scenery, buttons, editor aids and saved data.
 public class SceneObjectTests : Host
 {
 	TriggerMovingPlatform PlatformScene()

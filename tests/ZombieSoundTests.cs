@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 21 to 24: zombies and sound.
+// Zombies and sound.
 public class ZombieSoundTests : Host
 {
 	ZombieWalk walker;
